@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class GraphicsUserInterface : MonoBehaviour
+{
+  void Start()
+  {
+    
+  }
+
+  void Update()
+  {
+    
+  }
+}
