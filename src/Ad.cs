@@ -1,0 +1,8 @@
+/// <summary>
+/// Places where an interstitial ad is shown.
+/// </summary>
+public enum Ad
+{
+  MainMenu,
+  GamePlay
+}
